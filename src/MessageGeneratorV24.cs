@@ -142,9 +142,6 @@ namespace SecureMessagingConformance
 
                 case 4:  //Unicode Message Test - AA
                     msaNew.AcknowledgementCode.Value = @"AA";
-                    // Replaces the echoed request control ID set above with a new GUID, so for
-                    // this test the MSA no longer refers to the request's ID.
-                    msaNew.MessageControlID.Value = Guid.NewGuid().ToString();
                     break;
             }
         }
@@ -493,8 +490,8 @@ namespace SecureMessagingConformance
             xpnTo.NameRepresentationCode.Value = xpnFrom.NameRepresentationCode.Value;
             // A blank name type code defaults to "L"; any other value is copied unchanged.
             xpnTo.NameTypeCode.Value = !string.IsNullOrWhiteSpace(xpnFrom.NameTypeCode.Value) ? xpnFrom.NameTypeCode.Value : "L";
-            xpnTo.NameValidityRange.RangeEndDateTime.DegreeOfPrecision.Value = xpnFrom.NameValidityRange.RangeEndDateTime.DegreeOfPrecision.Value;
-            xpnTo.NameValidityRange.RangeStartDateTime.DegreeOfPrecision.Value = xpnFrom.NameValidityRange.RangeStartDateTime.DegreeOfPrecision.Value;
+            mapTS(xpnTo.NameValidityRange.RangeEndDateTime, xpnFrom.NameValidityRange.RangeEndDateTime);
+            mapTS(xpnTo.NameValidityRange.RangeStartDateTime, xpnFrom.NameValidityRange.RangeStartDateTime);
             xpnTo.PrefixEgDR.Value = xpnFrom.PrefixEgDR.Value;
             xpnTo.SecondAndFurtherGivenNamesOrInitialsThereof.Value = xpnFrom.SecondAndFurtherGivenNamesOrInitialsThereof.Value;
             xpnTo.SuffixEgJRorIII.Value = xpnFrom.SuffixEgJRorIII.Value;

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace SecureMessagingConformance
 {
@@ -36,7 +37,7 @@ namespace SecureMessagingConformance
                         string msaSegment = "MSA|" + (expectedMessage.ExpectedResponse) + "|" + (expectedMessage.ExpectedMessageId);
                         // Both strings are searched separately across the whole file text, so they
                         // need not come from the same message.
-                        if (messages.Contains(messageCode) && messages.Contains(msaSegment) && !expectedMessage.Found)
+                        if (messages.Contains(messageCode) && Regex.IsMatch(messages, Regex.Escape(msaSegment) + @"(?=[|\r\n]|$)") && !expectedMessage.Found)
                         {
                             expectedMessage.Found = true;
                             // A file credits at most one message, the first unfound match in list

@@ -51,12 +51,11 @@ namespace SecureMessagingConformance
         }
 
         [Fact]
-        public void UnicodeTestAcceptsWithNewMsaControlId()
+        public void UnicodeTestAcceptsAndEchoesRequestControlId()
         {
             string[][] rri = Generate(4);
 
-            Assert.Equal("AA", rri[1][1]);
-            Assert.True(Guid.TryParse(rri[1][2], out _));
+            Assert.Equal("MSA|AA|MSG0001", string.Join("|", rri[1]));
             Assert.Equal("A^Accepted^HL70283", rri[2][1]);
         }
 
