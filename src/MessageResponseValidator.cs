@@ -33,8 +33,8 @@ namespace SecureMessagingConformance
                     {
                         // For example, code "RRI" and event "I12" give "RRI^I12", and response
                         // "AA" with ID "42" gives "MSA|AA|42".
-                        string messageCode = expectedMessage.ExpectedMessageCode + "^" + (expectedMessage.ExpectedMessageEvent);
-                        string msaSegment = "MSA|" + (expectedMessage.ExpectedResponse) + "|" + (expectedMessage.ExpectedMessageId);
+                        string messageCode = expectedMessage.ExpectedMessageCode + "^" + expectedMessage.ExpectedMessageEvent;
+                        string msaSegment = "MSA|" + expectedMessage.ExpectedResponse + "|" + expectedMessage.ExpectedMessageId;
                         // Both strings are searched separately across the whole file text, so they
                         // need not come from the same message.
                         if (messages.Contains(messageCode) && Regex.IsMatch(messages, Regex.Escape(msaSegment) + @"(?=[|\r\n]|$)") && !expectedMessage.Found)
@@ -49,9 +49,9 @@ namespace SecureMessagingConformance
                 foreach (Mp6TestMessages expectedMessage in testMessages)
                 {
                     if (expectedMessage.Found)
-                        resultsList.Add(new ResultItem { Message = "Found response for " + expectedMessage.ExpectedMessageCode + "_" + (expectedMessage.ExpectedMessageEvent) + " with message Id: " + (expectedMessage.ExpectedMessageId) });
+                        resultsList.Add(new ResultItem { Message = "Found response for " + expectedMessage.ExpectedMessageCode + "_" + expectedMessage.ExpectedMessageEvent + " with message Id: " + expectedMessage.ExpectedMessageId });
                     else
-                        resultsList.Add(new ResultItem { Message = "Error: Could not find response for " + expectedMessage.ExpectedMessageCode + "_" + (expectedMessage.ExpectedMessageEvent) + " with message Id: " + (expectedMessage.ExpectedMessageId) });
+                        resultsList.Add(new ResultItem { Message = "Error: Could not find response for " + expectedMessage.ExpectedMessageCode + "_" + expectedMessage.ExpectedMessageEvent + " with message Id: " + expectedMessage.ExpectedMessageId });
                 }
             }
             catch (Exception ex)
